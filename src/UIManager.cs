@@ -115,11 +115,12 @@ public class UIManager : MonoBehaviour {
 		// in.
 		fadeImg.canvasRenderer.SetAlpha(0);
 		fadeImgObj.SetActive(false);
-		// This loop indexes player_2_img with player_1_img's bounds, so player_2_img must be at
-		// least as long as player_1_img.
 		for (int i = 0; i < player_1_img.Length; i++)
 		{
 			player_1_img[i].SetActive(false);
+		}
+		for (int i = 0; i < player_2_img.Length; i++)
+		{
 			player_2_img[i].SetActive(false);
 		}
 		charSel = FindObjectOfType<CharSelection>();
@@ -154,6 +155,7 @@ public class UIManager : MonoBehaviour {
 		}
 		if (GVAnalyticsManager.instance)
 			GVAnalyticsManager.instance.LogEvent("");
+		Invoke("ChangeNewGameIcons", 5);
 	}
 
 	public void FadeIn()

@@ -34,7 +34,7 @@ public class MenuTests
 		Assert.False(ui.enable_Env_In_Menu.activeSelf);
 		Assert.False(ui.fadeImgObj.activeSelf);
 		Assert.Equal(0, ui.fadeImg.canvasRenderer.GetAlpha());
-		foreach (GameObject[] objects in new[] { ui.enablePlayer_1_anim, ui.enablePlayer_2_anim, ui.player_1_img })
+		foreach (GameObject[] objects in new[] { ui.enablePlayer_1_anim, ui.enablePlayer_2_anim, ui.player_1_img, ui.player_2_img })
 		{
 			Assert.All(objects, obj => Assert.False(obj.activeSelf));
 		}
