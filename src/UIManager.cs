@@ -450,8 +450,13 @@ public class UIManager : MonoBehaviour {
 		}
 	}
 
+	static UIManager instance;
+
 	void Awake()
 	{
+		if (instance)
+			Destroy(instance.gameObject);
+		instance = this;
 		DontDestroyOnLoad(this.gameObject);
 	}
 

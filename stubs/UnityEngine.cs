@@ -33,6 +33,11 @@ namespace UnityEngine
 			return null;
 		}
 
+		public static void Destroy(Object obj)
+		{
+			Engine.objects.Remove(obj as GameObject);
+		}
+
 		public static void DontDestroyOnLoad(Object target)
 		{
 			// No scene is ever unloaded here, so every object already outlives a load.

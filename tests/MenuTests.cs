@@ -55,6 +55,15 @@ public class MenuTests
 		Assert.Contains("Sound: MenuMusic", log.ToString());
 		Assert.Contains("Ad: interstitial shown", log.ToString());
 		Assert.Contains("Analytics event: ", log.ToString());
+
+		// Back in the menu after a match: the kept manager gives way to the new scene's.
+		UIManager first = ui;
+		ui = MenuScene.Build();
+		Engine.Frame();
+		PlayerPrefs.SetInt("TotalStars", 42);
+		Engine.Frame();
+		Assert.Equal("42", ui.totalcashtxt.text);
+		Assert.Equal("250", first.totalcashtxt.text);
 	}
 
 	[Fact]
