@@ -94,8 +94,7 @@ public class UIManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		totalRewardTxt.text = Constant.GetTotalStars().ToString();
-		int a = Constant.GetTotalStars();
-		print(a);
+		print(Constant.GetTotalStars());
 		getTotalCash = Constant.GetTotalStars();
 		timerTxtEnable.SetActive(false);
 		for (int i = 0; i < imgOnstart.Length; i++)
