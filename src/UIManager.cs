@@ -212,10 +212,10 @@ public class UIManager : MonoBehaviour {
 		Player_1_Img_InGame();
 		Player_2_Img_InGame();
 		Application.LoadLevelAsync("Game");
-		CharSelection char_ = FindObjectOfType<CharSelection>();
+		CharSelection charsel = FindObjectOfType<CharSelection>();
 		// DontDestroyOnLoad in Awake keeps this object alive through LoadLevelAsync, so the
 		// coroutine continues and these last steps run while the new scene loads.
-		char_.MainMenuPanel_Off();
+		charsel.MainMenuPanel_Off();
 		enable_Env_In_Menu.SetActive(false);
 	}
 	public void Animation_Handler()
@@ -257,8 +257,8 @@ public class UIManager : MonoBehaviour {
 		Player_1_Img_InGame();
 
 		Application.LoadLevelAsync("Rumble");
-		CharSelection char_ = FindObjectOfType<CharSelection>();
-		char_.MainMenuPanel_Off();
+		CharSelection charsel = FindObjectOfType<CharSelection>();
+		charsel.MainMenuPanel_Off();
 		enable_Env_In_Menu.SetActive(false);
 	}
 
