@@ -63,7 +63,7 @@ public class MenuScene
 		ui.totalPlayerToBuy = Objects("Portrait", 3);
 		ui.buyplayerBtns = Objects("BuyBtn", 3);
 		charSel.playersInMenu = Objects("Model", 3);
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < ui.totalPlayerToBuy.Length; i++)
 		{
 			UICharSelectionPortrait portrait = ui.totalPlayerToBuy[i].AddComponent<UICharSelectionPortrait>();
 			portrait.enabled = false;

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of the menu, through the example's scene. The tests share the engine and
+/// Tests of the menu, through the example's scene. The tests share the engine and
 /// PlayerPrefs, so each starts from a clean engine and empty PlayerPrefs; xunit runs the tests of
 /// one class one after another.
 /// </summary>
